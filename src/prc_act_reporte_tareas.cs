@@ -762,4 +762,181 @@ namespace GeneXus.Programs {
       private ExcelDocumentI AV16ExcelDocument ;
    }
 
+   public class prc_act_reporte_tareas__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      protected string conditional_P003Z2( IGxContext context ,
+                                           string AV36TARE_DESCRIPCION ,
+                                           DateTime AV19FechaInicio ,
+                                           DateTime AV18FechaFin )
+      {
+         string scmdbuf;
+         scmdbuf = "SELECT T1.TARE_ESTADO, T1.TARE_EST_REG, T1.TARE_FECHA_SOL, T1.TARE_DESCRIPCION, T1.TABL_ID, T1.TARE_USUARIO_REG, T1.TARE_ID, T1.TARE_PRIORIDAD, T2.TABL_NOMBRE, T1.TARE_CLIENTE, T1.TARE_AREA_SOLICITANTE, T1.TARE_SOLICITADO, T3.TARE_EST_NOMBRE, T1.TARE_FECHA_REG, T1.TARE_FECHA_INICIO, T1.TARE_FECHA_VEN, T1.TARE_OBSERVACION FROM ((TAREA T1 INNER JOIN TABLERO T2 ON T2.TABL_ID = T1.TABL_ID) LEFT JOIN ESTADO_TAREA T3 ON T3.TARE_ESTADO = T1.TARE_ESTADO)";
+         scmdbuf += " WHERE (T1.TABL_ID = :AV37TABL_ID) AND (T1.TARE_EST_REG = 'A')";
+         if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV36TARE_DESCRIPCION)) )
+         {
+            scmdbuf += " AND (T1.TARE_DESCRIPCION LIKE :lV36TARE_DESCRIPCION)";
+         }
+         if ( ! (DateTime.MinValue==AV19FechaInicio) )
+         {
+            scmdbuf += " AND (T1.TARE_FECHA_SOL >= :AV19FechaInicio)";
+         }
+         if ( ! (DateTime.MinValue==AV18FechaFin) )
+         {
+            scmdbuf += " AND (T1.TARE_FECHA_SOL <= :AV18FechaFin)";
+         }
+         scmdbuf += " ORDER BY T1.TABL_ID, T1.TARE_ID";
+         return scmdbuf;
+      }
+
+      public override string getDynamicStatement( int cursor ,
+                                                  IGxContext context ,
+                                                  Object[] dynConstraints )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                     return conditional_P003Z2(context, (string)dynConstraints[0] , (DateTime)dynConstraints[1] , (DateTime)dynConstraints[2] );
+         }
+         return base.getDynamicStatement(cursor, context, dynConstraints);
+      }
+
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+          new Cursor(def[0])
+         ,new Cursor(def[1])
+         ,new Cursor(def[2])
+         ,new Cursor(def[3])
+         ,new Cursor(def[4])
+       };
+      }
+
+      private static CursorDef[] def;
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+            def = new CursorDef[] {
+                new CursorDef("scmdbuf")
+               ,new CursorDef("SELECT T2.USE_NOMBRE || ' ' || T2.USE_APE_PAT || ' ' || T2.USE_APE_MAT, T1.TARE_RESP_USUARIO, T1.TARE_ID, T1.TABL_ID, T2.USE_NOMBRE, T2.USE_APE_PAT, T2.USE_APE_MAT FROM (TAREA_RESPONSABLE T1 LEFT JOIN USUARIO T2 ON T2.USE_COD = T1.TARE_RESP_USUARIO) WHERE (T1.TABL_ID = :AV37TABL_ID and T1.TARE_ID = :AV38VAR_TARE_ID) AND (T1.TARE_RESP_USUARIO LIKE :lV28ResUseCod) ORDER BY T1.TABL_ID, T1.TARE_ID, T1.TARE_RESP_USUARIO")
+               ,new CursorDef("SELECT T2.USE_NOMBRE || ' ' || T2.USE_APE_PAT || ' ' || T2.USE_APE_MAT, T1.TARE_USUARIO_REG, T1.TARE_ID, T1.TABL_ID FROM (TAREA T1 LEFT JOIN USUARIO T2 ON T2.USE_COD = T1.TARE_USUARIO_REG) WHERE (T1.TABL_ID = :AV37TABL_ID and T1.TARE_ID = :AV38VAR_TARE_ID) AND (T1.TARE_USUARIO_REG LIKE :lV28ResUseCod) ORDER BY T1.TABL_ID, T1.TARE_ID")
+               ,new CursorDef("SELECT TARE_ID, TABL_ID, TARE_RESP_USUARIO FROM TAREA_RESPONSABLE WHERE TABL_ID = :AV37TABL_ID and TARE_ID = :AV38VAR_TARE_ID ORDER BY TABL_ID, TARE_ID, TARE_RESP_USUARIO")
+               ,new CursorDef("SELECT T1.TABL_ETI_TAR_EST, T1.TARE_ID, T1.TABL_ID, T1.TABL_ETI_TAR_ID, T2.TABL_ETI_TAR_NOM FROM (TAREA_ETIQUETA T1 LEFT JOIN TABLERO_ETIQUETA T2 ON T2.TABL_ID = T1.TABL_ID AND T2.TABL_ETI_TAR_ID = T1.TABL_ETI_TAR_ID) WHERE (T1.TABL_ID = :AV37TABL_ID and T1.TARE_ID = :AV38VAR_TARE_ID) AND (T1.TABL_ETI_TAR_EST = 'A') ORDER BY T1.TABL_ID, T1.TARE_ID, T1.TABL_ETI_TAR_ID")
+            };
+         }
+      }
+
+      public void getResults( int cursor ,
+                              IFieldGetter rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1);
+                  ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                  ((string[]) buf[2])[0] = rslt.getString(2);
+                  ((bool[]) buf[3])[0] = rslt.wasNull(2);
+                  ((DateTime[]) buf[4])[0] = rslt.getDateTime(3);
+                  ((bool[]) buf[5])[0] = rslt.wasNull(3);
+                  ((string[]) buf[6])[0] = rslt.getString(4);
+                  ((bool[]) buf[7])[0] = rslt.wasNull(4);
+                  ((long[]) buf[8])[0] = rslt.getLong(5);
+                  ((string[]) buf[9])[0] = rslt.getString(6);
+                  ((bool[]) buf[10])[0] = rslt.wasNull(6);
+                  ((long[]) buf[11])[0] = rslt.getLong(7);
+                  ((short[]) buf[12])[0] = rslt.getShort(8);
+                  ((bool[]) buf[13])[0] = rslt.wasNull(8);
+                  ((string[]) buf[14])[0] = rslt.getString(9);
+                  ((bool[]) buf[15])[0] = rslt.wasNull(9);
+                  ((string[]) buf[16])[0] = rslt.getString(10);
+                  ((bool[]) buf[17])[0] = rslt.wasNull(10);
+                  ((string[]) buf[18])[0] = rslt.getString(11);
+                  ((bool[]) buf[19])[0] = rslt.wasNull(11);
+                  ((string[]) buf[20])[0] = rslt.getString(12);
+                  ((bool[]) buf[21])[0] = rslt.wasNull(12);
+                  ((string[]) buf[22])[0] = rslt.getString(13);
+                  ((bool[]) buf[23])[0] = rslt.wasNull(13);
+                  ((DateTime[]) buf[24])[0] = rslt.getDateTime(14);
+                  ((bool[]) buf[25])[0] = rslt.wasNull(14);
+                  ((DateTime[]) buf[26])[0] = rslt.getDateTime(15);
+                  ((bool[]) buf[27])[0] = rslt.wasNull(15);
+                  ((DateTime[]) buf[28])[0] = rslt.getDateTime(16);
+                  ((bool[]) buf[29])[0] = rslt.wasNull(16);
+                  ((string[]) buf[30])[0] = rslt.getString(17);
+                  ((bool[]) buf[31])[0] = rslt.wasNull(17);
+                  return;
+               case 1 :
+                  ((string[]) buf[0])[0] = rslt.getString(1);
+                  ((string[]) buf[1])[0] = rslt.getString(2);
+                  ((long[]) buf[2])[0] = rslt.getLong(3);
+                  ((long[]) buf[3])[0] = rslt.getLong(4);
+                  ((string[]) buf[4])[0] = rslt.getString(5);
+                  ((bool[]) buf[5])[0] = rslt.wasNull(5);
+                  ((string[]) buf[6])[0] = rslt.getString(6);
+                  ((bool[]) buf[7])[0] = rslt.wasNull(6);
+                  ((string[]) buf[8])[0] = rslt.getString(7);
+                  ((bool[]) buf[9])[0] = rslt.wasNull(7);
+                  return;
+               case 2 :
+                  ((string[]) buf[0])[0] = rslt.getString(1);
+                  ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                  ((string[]) buf[2])[0] = rslt.getString(2);
+                  ((bool[]) buf[3])[0] = rslt.wasNull(2);
+                  ((long[]) buf[4])[0] = rslt.getLong(3);
+                  ((long[]) buf[5])[0] = rslt.getLong(4);
+                  return;
+               case 3 :
+                  ((long[]) buf[0])[0] = rslt.getLong(1);
+                  ((long[]) buf[1])[0] = rslt.getLong(2);
+                  ((string[]) buf[2])[0] = rslt.getString(3);
+                  return;
+               case 4 :
+                  ((string[]) buf[0])[0] = rslt.getString(1);
+                  ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                  ((long[]) buf[2])[0] = rslt.getLong(2);
+                  ((long[]) buf[3])[0] = rslt.getLong(3);
+                  ((long[]) buf[4])[0] = rslt.getLong(4);
+                  ((string[]) buf[5])[0] = rslt.getString(5);
+                  ((bool[]) buf[6])[0] = rslt.wasNull(5);
+                  return;
+         }
+      }
+
+      public void setParameters( int cursor ,
+                                 IFieldSetter stmt ,
+                                 Object[] parms )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  stmt.SetParameter("AV37TABL_ID", parms[0]);
+                  stmt.SetParameter("lV36TARE_DESCRIPCION", parms[1]);
+                  stmt.SetParameter("AV19FechaInicio", parms[2]);
+                  stmt.SetParameter("AV18FechaFin", parms[3]);
+                  return;
+               case 1 :
+                  stmt.SetParameter("AV37TABL_ID", parms[0]);
+                  stmt.SetParameter("AV38VAR_TARE_ID", parms[1]);
+                  stmt.SetParameter("lV28ResUseCod", parms[2]);
+                  return;
+               case 2 :
+                  stmt.SetParameter("AV37TABL_ID", parms[0]);
+                  stmt.SetParameter("AV38VAR_TARE_ID", parms[1]);
+                  stmt.SetParameter("lV28ResUseCod", parms[2]);
+                  return;
+               case 3 :
+                  stmt.SetParameter("AV37TABL_ID", parms[0]);
+                  stmt.SetParameter("AV38VAR_TARE_ID", parms[1]);
+                  return;
+               case 4 :
+                  stmt.SetParameter("AV37TABL_ID", parms[0]);
+                  stmt.SetParameter("AV38VAR_TARE_ID", parms[1]);
+                  return;
+         }
+      }
+
+   }
+
 }
