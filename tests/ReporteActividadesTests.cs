@@ -38,12 +38,19 @@ namespace Backend.Tests
          Assert.Equal($"01:{(seconds - 3600) / 60:00}:{seconds % 60:00}", open[19]);
       }
 
-      [Fact]
-      public void DescriptionFilterMatchesTheActivityOrItsTask()
+      private static string[] Activities(string descripcion, DateTime desde, DateTime hasta)
       {
-         new prc_act_reporte_actividades().execute(1, "Instalar", "", Empty, Empty, out string filename, out string error);
+         new prc_act_reporte_actividades().execute(1, descripcion, "", desde, hasta, out string filename, out string error);
+         return Read(filename).Skip(1).Select(row => row[16]).ToArray();
+      }
 
-         Assert.Equal(new[] { "Instalar paquetes" }, Read(filename).Skip(1).Select(row => row[16]));
+      [Fact]
+      public void DescriptionMatchesTheActivityOrItsTaskAndDatesBoundTheActivity()
+      {
+         Assert.Equal(new[] { "Instalar paquetes" }, Activities("Instalar", Empty, Empty));
+         Assert.Equal(new[] { "Revisar logs" }, Activities("Corregir", Empty, Empty));
+         Assert.Equal(new[] { "Instalar paquetes" }, Activities("", At("2026-12-03"), Empty));
+         Assert.Equal(new[] { "Revisar logs" }, Activities("", Empty, At("2026-12-03")));
       }
    }
 }
