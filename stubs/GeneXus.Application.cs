@@ -1,5 +1,4 @@
 // Stands in for the GeneXus runtime: the context a procedure runs in.
-using System;
 using System.Collections.Generic;
 using GeneXus.Data;
 using GeneXus.Data.ADO;

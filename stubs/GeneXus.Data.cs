@@ -1,6 +1,5 @@
 // Stands in for the GeneXus runtime: the data stores, each on a PostgreSQL database through Npgsql.
 using System;
-using GeneXus.Data;
 using Npgsql;
 namespace GeneXus.Data
 {

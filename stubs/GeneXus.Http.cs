@@ -1,5 +1,4 @@
 // Stands in for the GeneXus runtime: the web session of the signed-in user.
-using System;
 namespace GeneXus.Http
 {
    public interface IGxSession

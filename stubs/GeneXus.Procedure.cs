@@ -1,5 +1,4 @@
 // Stands in for the GeneXus runtime: the base class of the generated procedures.
-using System;
 using System.Globalization;
 using System.Threading;
 using GeneXus.Application;
