@@ -146,9 +146,8 @@ namespace GeneXus.Programs
          }
          else
          {
-            // A zero or negative day difference ignores the days entirely. Only the time of day is
-            // compared, so an end on an earlier date than the start still gives end seconds minus
-            // start seconds, which can be negative.
+            // On the same day only the time of day counts. An end on an earlier date than the start
+            // also counts its (negative) whole days, so the result is negative.
             AV10Fecha_hora = AV9Fecha_fin;
             /* Execute user subroutine: 'CALCULAR TIEMPO' */
             S111 ();
@@ -159,7 +158,7 @@ namespace GeneXus.Programs
             S111 ();
             if (returnInSub) { cleanup(); return; }
             AV22tiempo_dia2 = AV20tiempo;
-            AV23tiempo_seg = (long)(AV21tiempo_dia1-AV22tiempo_dia2) ;
+            AV23tiempo_seg = (long)(AV8Diferencia*24*60*60+AV21tiempo_dia1-AV22tiempo_dia2) ;
          }
          cleanup();
       }

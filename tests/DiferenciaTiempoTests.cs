@@ -23,6 +23,7 @@ namespace Backend.Tests
       {
          Assert.Equal(165600, Seconds(At("2026-12-01 10:00"), At("2026-12-03 08:00")));
          Assert.Equal(180000, Seconds(At("2026-12-01 08:00"), At("2026-12-03 10:00")));
+         Assert.Equal(-165600, Seconds(At("2026-12-03 08:00"), At("2026-12-01 10:00")));
       }
 
       [Fact]
