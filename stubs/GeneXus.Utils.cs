@@ -148,7 +148,7 @@ namespace GeneXus.Utils
          {
             return "";
          }
-         return dt.ToString( "dd") + dateSeparator + dt.ToString( "MM") + dateSeparator + dt.ToString( lenDate > 8 ? "yyyy" : "yy") + dateTimeSeparator + dt.ToString( "HH") + timeSeparator + dt.ToString( "mm") + (lenTime > 5 ? timeSeparator + dt.ToString( "ss") : "");
+         return dt.ToString( "dd", CultureInfo.InvariantCulture) + dateSeparator + dt.ToString( "MM", CultureInfo.InvariantCulture) + dateSeparator + dt.ToString( lenDate > 8 ? "yyyy" : "yy", CultureInfo.InvariantCulture) + dateTimeSeparator + dt.ToString( "HH", CultureInfo.InvariantCulture) + timeSeparator + dt.ToString( "mm", CultureInfo.InvariantCulture) + (lenTime > 5 ? timeSeparator + dt.ToString( "ss", CultureInfo.InvariantCulture) : "");
       }
    }
 }

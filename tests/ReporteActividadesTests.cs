@@ -13,7 +13,18 @@ namespace Backend.Tests
       [Fact]
       public void WritesOneRowPerActivityWithTheTimeItTook()
       {
-         new prc_act_reporte_actividades().execute(1, "", "", Empty, Empty, out string filename, out string error);
+         // The caller's culture, whose calendar is not the Gregorian one, does not change the dates.
+         CultureInfo culture = CultureInfo.CurrentCulture;
+         CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+         string filename, error;
+         try
+         {
+            new prc_act_reporte_actividades().execute(1, "", "", Empty, Empty, out filename, out error);
+         }
+         finally
+         {
+            CultureInfo.CurrentCulture = culture;
+         }
 
          Assert.Equal("", error);
          Assert.Matches(@"^FORMATOS/Reporte_Actividad_\d{1,4}\.xlsx$", filename);
