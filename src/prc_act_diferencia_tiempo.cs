@@ -127,7 +127,7 @@ namespace GeneXus.Programs
                S111 ();
                if (returnInSub) { cleanup(); return; }
                AV22tiempo_dia2 = AV20tiempo;
-               AV23tiempo_seg = (long)(AV8Diferencia*24*60*60+AV21tiempo_dia1-AV22tiempo_dia2) ;
+               AV23tiempo_seg = AV8Diferencia*24*60*60+AV21tiempo_dia1-AV22tiempo_dia2 ;
             }
             else
             {
@@ -141,7 +141,7 @@ namespace GeneXus.Programs
                S111 ();
                if (returnInSub) { cleanup(); return; }
                AV22tiempo_dia2 = AV20tiempo;
-               AV23tiempo_seg = (long)(AV8Diferencia*24*60*60-(AV21tiempo_dia1-AV22tiempo_dia2)) ;
+               AV23tiempo_seg = AV8Diferencia*24*60*60-(AV21tiempo_dia1-AV22tiempo_dia2) ;
             }
          }
          else
@@ -158,7 +158,7 @@ namespace GeneXus.Programs
             S111 ();
             if (returnInSub) { cleanup(); return; }
             AV22tiempo_dia2 = AV20tiempo;
-            AV23tiempo_seg = (long)(AV8Diferencia*24*60*60+AV21tiempo_dia1-AV22tiempo_dia2) ;
+            AV23tiempo_seg = AV8Diferencia*24*60*60+AV21tiempo_dia1-AV22tiempo_dia2 ;
          }
          cleanup();
       }
@@ -175,7 +175,7 @@ namespace GeneXus.Programs
          AV18minute = (short)(DateTimeUtil.Minute( AV10Fecha_hora)) ;
          AV19second = (short)(DateTimeUtil.Second( AV10Fecha_hora)) ;
          // For example, 13:05:20 becomes 13*3600 + 5*60 + 20 = 47120.
-         AV20tiempo = (long)(AV17hour*60*60+AV18minute*60+AV19second) ;
+         AV20tiempo = AV17hour*60*60+AV18minute*60+AV19second ;
       }
 
       public override void cleanup( )
@@ -196,12 +196,12 @@ namespace GeneXus.Programs
 
       public override void initialize( )
       {
-         AV9Fecha_fin = (DateTime)(DateTime.MinValue);
-         AV12FFecha_fin = (DateTime)(DateTime.MinValue);
-         AV13FFecha_ini = (DateTime)(DateTime.MinValue);
-         AV15HFecha_fin = (DateTime)(DateTime.MinValue);
-         AV16HFecha_ini = (DateTime)(DateTime.MinValue);
-         AV10Fecha_hora = (DateTime)(DateTime.MinValue);
+         AV9Fecha_fin = DateTime.MinValue;
+         AV12FFecha_fin = DateTime.MinValue;
+         AV13FFecha_ini = DateTime.MinValue;
+         AV15HFecha_fin = DateTime.MinValue;
+         AV16HFecha_ini = DateTime.MinValue;
+         AV10Fecha_hora = DateTime.MinValue;
          pr_default = new DataStoreProvider(context, new prc_act_diferencia_tiempo__default(),
             new Object[][] {
             }

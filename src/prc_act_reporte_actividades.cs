@@ -333,7 +333,7 @@ namespace GeneXus.Programs {
             {
                // The row advances only for rows that are written, so skipped activities leave no
                // blank lines.
-               AV12CellRow = (int)(AV12CellRow+1);
+               AV12CellRow = AV12CellRow+1;
                AV34VAR_CActPrio = A609TARE_PRIORIDAD;
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn, 1, 1).Text = A556TABL_NOMBRE;
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+1, 1, 1).Text = A598TARE_DESCRIPCION;
@@ -572,8 +572,8 @@ namespace GeneXus.Programs {
       protected void S151( )
       {
          /* 'TIEMPO' Routine */
-         AV45HORAS = (long)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEstimado)/ (decimal)(3600))));
-         AV46MINUTOS = (short)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEstimado%3600)/ (decimal)(60))));
+         AV45HORAS = (long)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEstimado)/ 3600)));
+         AV46MINUTOS = (short)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEstimado%3600)/ 60)));
          // Only the remainder below 60 stays here, so this value always fits in a short.
          AV48SEGUNDOS = (short)(AV42TiempoEstimado%60);
          // Each part is zero-padded to at least two digits, and hours can exceed two digits.
@@ -607,8 +607,8 @@ namespace GeneXus.Programs {
          lV36TARE_DESCRIPCION = "";
          A598TARE_DESCRIPCION = "";
          A582TARE_ACT_DESCRIPCION = "";
-         A132TARE_ACT_HRA_INI = (DateTime)(DateTime.MinValue);
-         A134TARE_ACT_HRA_FIN = (DateTime)(DateTime.MinValue);
+         A132TARE_ACT_HRA_INI = DateTime.MinValue;
+         A134TARE_ACT_HRA_FIN = DateTime.MinValue;
          A131TARE_ACT_USUARIO = "";
          A127TARE_EST_REG = "";
          A133TARE_ACT_EST_REG = "";
@@ -661,17 +661,17 @@ namespace GeneXus.Programs {
          A592TARE_AREA_SOLICITANTE = "";
          A627TARE_SOLICITADO = "";
          A599TARE_EST_NOMBRE = "";
-         A126TARE_FECHA_REG = (DateTime)(DateTime.MinValue);
-         A128TARE_FECHA_SOL = (DateTime)(DateTime.MinValue);
-         A605TARE_FECHA_INICIO = (DateTime)(DateTime.MinValue);
-         A606TARE_FECHA_VEN = (DateTime)(DateTime.MinValue);
+         A126TARE_FECHA_REG = DateTime.MinValue;
+         A128TARE_FECHA_SOL = DateTime.MinValue;
+         A605TARE_FECHA_INICIO = DateTime.MinValue;
+         A606TARE_FECHA_VEN = DateTime.MinValue;
          A608TARE_OBSERVACION = "";
          AV40TARE_USUARIO_REG = "";
-         GXt_dtime1 = (DateTime)(DateTime.MinValue);
+         GXt_dtime1 = DateTime.MinValue;
          AV39List_TARE_RESP_USUARIO = "";
          AV41List_ETIQUETA = "";
-         AV47TARE_ACT_HRA_INI = (DateTime)(DateTime.MinValue);
-         AV43TARE_ACT_HRA_FIN = (DateTime)(DateTime.MinValue);
+         AV47TARE_ACT_HRA_INI = DateTime.MinValue;
+         AV43TARE_ACT_HRA_FIN = DateTime.MinValue;
          AV44TIEMPO = "";
          lV28ResUseCod = "";
          P003Y3_A626TARE_RESP_NOM_COM = new string[] {""} ;

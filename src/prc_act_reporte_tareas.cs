@@ -286,7 +286,7 @@ namespace GeneXus.Programs {
             // gap, because the row counter only moves here.
             if ( AV13CodError == 0 )
             {
-               AV12CellRow = (int)(AV12CellRow+1);
+               AV12CellRow = AV12CellRow+1;
                AV34VAR_CActPrio = A609TARE_PRIORIDAD;
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+0, 1, 1).Text = A556TABL_NOMBRE;
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+1, 1, 1).Text = A598TARE_DESCRIPCION;
@@ -556,12 +556,12 @@ namespace GeneXus.Programs {
          A592TARE_AREA_SOLICITANTE = "";
          A627TARE_SOLICITADO = "";
          A599TARE_EST_NOMBRE = "";
-         A126TARE_FECHA_REG = (DateTime)(DateTime.MinValue);
-         A605TARE_FECHA_INICIO = (DateTime)(DateTime.MinValue);
-         A606TARE_FECHA_VEN = (DateTime)(DateTime.MinValue);
+         A126TARE_FECHA_REG = DateTime.MinValue;
+         A605TARE_FECHA_INICIO = DateTime.MinValue;
+         A606TARE_FECHA_VEN = DateTime.MinValue;
          A608TARE_OBSERVACION = "";
          AV40TARE_USUARIO_REG = "";
-         GXt_dtime1 = (DateTime)(DateTime.MinValue);
+         GXt_dtime1 = DateTime.MinValue;
          AV39List_TARE_RESP_USUARIO = "";
          AV41List_ETIQUETA = "";
          lV28ResUseCod = "";
