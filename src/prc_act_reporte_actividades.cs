@@ -380,11 +380,7 @@ namespace GeneXus.Programs {
                   AV43TARE_ACT_HRA_FIN = A134TARE_ACT_HRA_FIN;
                }
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+18, 1, 1).Text = context.localUtil.TToC( AV43TARE_ACT_HRA_FIN, 10, 8, 0, 3, "/", ":", " ");
-               GXt_int2 = AV42TiempoEstimado;
-               // GXt_int2 is seeded with the current value before the call. That keeps the out
-               // parameter's source in step with AV42TiempoEstimado, which S151 then reads.
-               new prc_act_diferencia_tiempo(context ).execute(  AV47TARE_ACT_HRA_INI,  AV43TARE_ACT_HRA_FIN, out  GXt_int2) ;
-               AV42TiempoEstimado = GXt_int2;
+               new prc_act_diferencia_tiempo(context ).execute(  AV47TARE_ACT_HRA_INI,  AV43TARE_ACT_HRA_FIN, out  AV42TiempoEstimado) ;
                /* Execute user subroutine: 'TIEMPO' */
                S151 ();
                if ( returnInSub )
@@ -603,7 +599,6 @@ namespace GeneXus.Programs {
          AV35WEBSESSION = context.GetSession();
          AV16ExcelDocument = new ExcelDocumentI();
          AV29USECOD = "";
-         scmdbuf = "";
          lV36TARE_DESCRIPCION = "";
          A598TARE_DESCRIPCION = "";
          A582TARE_ACT_DESCRIPCION = "";
@@ -667,7 +662,6 @@ namespace GeneXus.Programs {
          A606TARE_FECHA_VEN = DateTime.MinValue;
          A608TARE_OBSERVACION = "";
          AV40TARE_USUARIO_REG = "";
-         GXt_dtime1 = DateTime.MinValue;
          AV39List_TARE_RESP_USUARIO = "";
          AV41List_ETIQUETA = "";
          AV47TARE_ACT_HRA_INI = DateTime.MinValue;
@@ -749,10 +743,8 @@ namespace GeneXus.Programs {
       private long A122TARE_ID ;
       private long AV38VAR_TARE_ID ;
       private long AV42TiempoEstimado ;
-      private long GXt_int2 ;
       private long A135TABL_ETI_TAR_ID ;
       private long AV45HORAS ;
-      private string scmdbuf ;
       private string A625TARE_RESP_NOMBRE ;
       private string A621TARE_RESP_APE_PAT ;
       private string A620TARE_RESP_APE_MAT ;
@@ -760,7 +752,6 @@ namespace GeneXus.Programs {
       private DateTime A132TARE_ACT_HRA_INI ;
       private DateTime A134TARE_ACT_HRA_FIN ;
       private DateTime A126TARE_FECHA_REG ;
-      private DateTime GXt_dtime1 ;
       private DateTime AV47TARE_ACT_HRA_INI ;
       private DateTime AV43TARE_ACT_HRA_FIN ;
       private DateTime AV19FechaInicio ;
@@ -824,7 +815,6 @@ namespace GeneXus.Programs {
       private string A136TABL_ETI_TAR_EST ;
       private string A549TABL_ETI_TAR_NOM ;
       private IGxSession AV35WEBSESSION ;
-      private string aP5_Filename ;
       private string aP6_ErrorMessage ;
       private ExcelDocumentI AV16ExcelDocument ;
       private IDataStoreProvider pr_default ;

@@ -513,7 +513,6 @@ namespace GeneXus.Programs {
          AV35WEBSESSION = context.GetSession();
          AV16ExcelDocument = new ExcelDocumentI();
          AV29USECOD = "";
-         scmdbuf = "";
          lV36TARE_DESCRIPCION = "";
          A598TARE_DESCRIPCION = "";
          A128TARE_FECHA_SOL = DateTime.MinValue;
@@ -561,7 +560,6 @@ namespace GeneXus.Programs {
          A606TARE_FECHA_VEN = DateTime.MinValue;
          A608TARE_OBSERVACION = "";
          AV40TARE_USUARIO_REG = "";
-         GXt_dtime1 = DateTime.MinValue;
          AV39List_TARE_RESP_USUARIO = "";
          AV41List_ETIQUETA = "";
          lV28ResUseCod = "";
@@ -637,13 +635,11 @@ namespace GeneXus.Programs {
       private long A122TARE_ID ;
       private long AV38VAR_TARE_ID ;
       private long A135TABL_ETI_TAR_ID ;
-      private string scmdbuf ;
       private string A625TARE_RESP_NOMBRE ;
       private string A621TARE_RESP_APE_PAT ;
       private string A620TARE_RESP_APE_MAT ;
       private string A636TARE_USUARIO_NOMCOM ;
       private DateTime A126TARE_FECHA_REG ;
-      private DateTime GXt_dtime1 ;
       private DateTime AV19FechaInicio ;
       private DateTime AV18FechaFin ;
       private DateTime A128TARE_FECHA_SOL ;
@@ -757,7 +753,6 @@ namespace GeneXus.Programs {
       private long[] P003Z6_A135TABL_ETI_TAR_ID ;
       private string[] P003Z6_A549TABL_ETI_TAR_NOM ;
       private bool[] P003Z6_n549TABL_ETI_TAR_NOM ;
-      private string aP5_Filename ;
       private string aP6_ErrorMessage ;
       private ExcelDocumentI AV16ExcelDocument ;
    }
