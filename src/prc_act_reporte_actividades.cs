@@ -141,7 +141,7 @@ namespace GeneXus.Programs {
          if ( returnInSub )
          {
             this.cleanup();
-            if (true) return;
+            return;
          }
          // The document is cleared, so a reused file name never keeps rows from an earlier report.
          AV16ExcelDocument.Clear();
@@ -308,7 +308,7 @@ namespace GeneXus.Programs {
                // the process.
                pr_default.close(0);
                this.cleanup();
-               if (true) return;
+               return;
             }
             /* Execute user subroutine: 'ASSIGN USERECOD' */
             S121 ();
@@ -316,7 +316,7 @@ namespace GeneXus.Programs {
             {
                pr_default.close(0);
                this.cleanup();
-               if (true) return;
+               return;
             }
             /* Execute user subroutine: 'ETIQUETA' */
             S141 ();
@@ -324,7 +324,7 @@ namespace GeneXus.Programs {
             {
                pr_default.close(0);
                this.cleanup();
-               if (true) return;
+               return;
             }
             // A row is written only when S121 leaves AV13CodError at 0. When a responsible filter
             // is given and matches neither a responsible user nor the task's registering user, the
@@ -387,7 +387,7 @@ namespace GeneXus.Programs {
                {
                   pr_default.close(0);
                   this.cleanup();
-                  if (true) return;
+                  return;
                }
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+19, 1, 1).Text = AV44TIEMPO;
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+20, 1, 1).Text = StringUtil.Trim( StringUtil.Str( (decimal)(AV42TiempoEstimado), 10, 0));
@@ -403,7 +403,7 @@ namespace GeneXus.Programs {
          if ( returnInSub )
          {
             this.cleanup();
-            if (true) return;
+            return;
          }
          AV16ExcelDocument.Close();
          this.cleanup();
@@ -425,7 +425,7 @@ namespace GeneXus.Programs {
             AV15ErrorMessage = AV16ExcelDocument.ErrDescription;
             AV16ExcelDocument.Close();
             returnInSub = true;
-            if (true) return;
+            return;
          }
       }
 
@@ -489,7 +489,7 @@ namespace GeneXus.Programs {
                   // further.
                   AV13CodError = 0;
                   /* Exit For each command. Update data (if necessary), close cursors & exit. */
-                  if (true) break;
+                  break;
                }
                pr_default.close(2);
             }

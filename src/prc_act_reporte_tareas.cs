@@ -347,7 +347,7 @@ namespace GeneXus.Programs {
             AV15ErrorMessage = AV16ExcelDocument.ErrDescription;
             AV16ExcelDocument.Close();
             returnInSub = true;
-            if (true) return;
+            return;
          }
       }
 
@@ -410,7 +410,7 @@ namespace GeneXus.Programs {
                   A71TABL_ID = P003Z4_A71TABL_ID[0];
                   AV13CodError = 0;
                   // One match is enough, so reading stops at the first row.
-                  if (true) break;
+                  break;
                }
                pr_default.close(2);
             }
