@@ -213,7 +213,6 @@ namespace GeneXus.Programs {
          // A trailing "%" makes the description filter a prefix match. An empty description
          // becomes "%" alone.
          lV36TARE_DESCRIPCION = StringUtil.Concat( StringUtil.RTrim( AV36TARE_DESCRIPCION), "%", "");
-         lV36TARE_DESCRIPCION = StringUtil.Concat( StringUtil.RTrim( AV36TARE_DESCRIPCION), "%", "");
          // Parameter order must match the order the cursor's statement expects. The description
          // pattern is passed twice because the statement uses it in two places.
          pr_default.execute(0, new Object[] {AV37TABL_ID, lV36TARE_DESCRIPCION, lV36TARE_DESCRIPCION, AV19FechaInicio, AV18FechaFin});
@@ -221,8 +220,6 @@ namespace GeneXus.Programs {
          // then.
          while ( (pr_default.getStatus(0) != 101) )
          {
-            // The first assignments are repeated further down because each column is loaded from
-            // the same buffer. The later copies overwrite the earlier ones with identical values.
             A123TARE_ESTADO = P003Y2_A123TARE_ESTADO[0];
             n123TARE_ESTADO = P003Y2_n123TARE_ESTADO[0];
             A127TARE_EST_REG = P003Y2_A127TARE_EST_REG[0];
@@ -266,36 +263,6 @@ namespace GeneXus.Programs {
             n606TARE_FECHA_VEN = P003Y2_n606TARE_FECHA_VEN[0];
             A608TARE_OBSERVACION = P003Y2_A608TARE_OBSERVACION[0];
             n608TARE_OBSERVACION = P003Y2_n608TARE_OBSERVACION[0];
-            A556TABL_NOMBRE = P003Y2_A556TABL_NOMBRE[0];
-            n556TABL_NOMBRE = P003Y2_n556TABL_NOMBRE[0];
-            A123TARE_ESTADO = P003Y2_A123TARE_ESTADO[0];
-            n123TARE_ESTADO = P003Y2_n123TARE_ESTADO[0];
-            A127TARE_EST_REG = P003Y2_A127TARE_EST_REG[0];
-            n127TARE_EST_REG = P003Y2_n127TARE_EST_REG[0];
-            A598TARE_DESCRIPCION = P003Y2_A598TARE_DESCRIPCION[0];
-            n598TARE_DESCRIPCION = P003Y2_n598TARE_DESCRIPCION[0];
-            A124TARE_USUARIO_REG = P003Y2_A124TARE_USUARIO_REG[0];
-            n124TARE_USUARIO_REG = P003Y2_n124TARE_USUARIO_REG[0];
-            A609TARE_PRIORIDAD = P003Y2_A609TARE_PRIORIDAD[0];
-            n609TARE_PRIORIDAD = P003Y2_n609TARE_PRIORIDAD[0];
-            A593TARE_CLIENTE = P003Y2_A593TARE_CLIENTE[0];
-            n593TARE_CLIENTE = P003Y2_n593TARE_CLIENTE[0];
-            A592TARE_AREA_SOLICITANTE = P003Y2_A592TARE_AREA_SOLICITANTE[0];
-            n592TARE_AREA_SOLICITANTE = P003Y2_n592TARE_AREA_SOLICITANTE[0];
-            A627TARE_SOLICITADO = P003Y2_A627TARE_SOLICITADO[0];
-            n627TARE_SOLICITADO = P003Y2_n627TARE_SOLICITADO[0];
-            A126TARE_FECHA_REG = P003Y2_A126TARE_FECHA_REG[0];
-            n126TARE_FECHA_REG = P003Y2_n126TARE_FECHA_REG[0];
-            A128TARE_FECHA_SOL = P003Y2_A128TARE_FECHA_SOL[0];
-            n128TARE_FECHA_SOL = P003Y2_n128TARE_FECHA_SOL[0];
-            A605TARE_FECHA_INICIO = P003Y2_A605TARE_FECHA_INICIO[0];
-            n605TARE_FECHA_INICIO = P003Y2_n605TARE_FECHA_INICIO[0];
-            A606TARE_FECHA_VEN = P003Y2_A606TARE_FECHA_VEN[0];
-            n606TARE_FECHA_VEN = P003Y2_n606TARE_FECHA_VEN[0];
-            A608TARE_OBSERVACION = P003Y2_A608TARE_OBSERVACION[0];
-            n608TARE_OBSERVACION = P003Y2_n608TARE_OBSERVACION[0];
-            A599TARE_EST_NOMBRE = P003Y2_A599TARE_EST_NOMBRE[0];
-            n599TARE_EST_NOMBRE = P003Y2_n599TARE_EST_NOMBRE[0];
             // These are saved before the subroutines run, because S121, S131 and S141 reload
             // A122TARE_ID and A124TARE_USUARIO_REG from their own cursors.
             AV40TARE_USUARIO_REG = A124TARE_USUARIO_REG;
@@ -442,7 +409,6 @@ namespace GeneXus.Programs {
             // The code is right-trimmed and a trailing "%" is appended, so the filter matches any
             // user code that begins with the given text.
             lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
-            lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
             /* Using cursor P003Y3 */
             pr_default.execute(1, new Object[] {AV37TABL_ID, AV38VAR_TARE_ID, lV28ResUseCod});
             while ( (pr_default.getStatus(1) != 101) )
@@ -451,12 +417,6 @@ namespace GeneXus.Programs {
                A129TARE_RESP_USUARIO = P003Y3_A129TARE_RESP_USUARIO[0];
                A122TARE_ID = P003Y3_A122TARE_ID[0];
                A71TABL_ID = P003Y3_A71TABL_ID[0];
-               A625TARE_RESP_NOMBRE = P003Y3_A625TARE_RESP_NOMBRE[0];
-               n625TARE_RESP_NOMBRE = P003Y3_n625TARE_RESP_NOMBRE[0];
-               A621TARE_RESP_APE_PAT = P003Y3_A621TARE_RESP_APE_PAT[0];
-               n621TARE_RESP_APE_PAT = P003Y3_n621TARE_RESP_APE_PAT[0];
-               A620TARE_RESP_APE_MAT = P003Y3_A620TARE_RESP_APE_MAT[0];
-               n620TARE_RESP_APE_MAT = P003Y3_n620TARE_RESP_APE_MAT[0];
                A625TARE_RESP_NOMBRE = P003Y3_A625TARE_RESP_NOMBRE[0];
                n625TARE_RESP_NOMBRE = P003Y3_n625TARE_RESP_NOMBRE[0];
                A621TARE_RESP_APE_PAT = P003Y3_A621TARE_RESP_APE_PAT[0];
@@ -473,7 +433,6 @@ namespace GeneXus.Programs {
             // prefix against the task's own registering user.
             if ( AV13CodError == 1 )
             {
-               lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
                lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
                /* Using cursor P003Y4 */
                pr_default.execute(2, new Object[] {AV37TABL_ID, AV38VAR_TARE_ID, lV28ResUseCod});
@@ -548,8 +507,6 @@ namespace GeneXus.Programs {
             A122TARE_ID = P003Y6_A122TARE_ID[0];
             A71TABL_ID = P003Y6_A71TABL_ID[0];
             A135TABL_ETI_TAR_ID = P003Y6_A135TABL_ETI_TAR_ID[0];
-            A549TABL_ETI_TAR_NOM = P003Y6_A549TABL_ETI_TAR_NOM[0];
-            n549TABL_ETI_TAR_NOM = P003Y6_n549TABL_ETI_TAR_NOM[0];
             A549TABL_ETI_TAR_NOM = P003Y6_A549TABL_ETI_TAR_NOM[0];
             n549TABL_ETI_TAR_NOM = P003Y6_n549TABL_ETI_TAR_NOM[0];
             if ( StringUtil.StrCmp(AV41List_ETIQUETA, "") == 0 )

@@ -249,10 +249,6 @@ namespace GeneXus.Programs {
             n606TARE_FECHA_VEN = P003Z2_n606TARE_FECHA_VEN[0];
             A608TARE_OBSERVACION = P003Z2_A608TARE_OBSERVACION[0];
             n608TARE_OBSERVACION = P003Z2_n608TARE_OBSERVACION[0];
-            A556TABL_NOMBRE = P003Z2_A556TABL_NOMBRE[0];
-            n556TABL_NOMBRE = P003Z2_n556TABL_NOMBRE[0];
-            A599TARE_EST_NOMBRE = P003Z2_A599TARE_EST_NOMBRE[0];
-            n599TARE_EST_NOMBRE = P003Z2_n599TARE_EST_NOMBRE[0];
             // Copied before S131 runs, because S131 falls back to this user when a task has no
             // assignees.
             AV40TARE_USUARIO_REG = A124TARE_USUARIO_REG;
@@ -366,7 +362,6 @@ namespace GeneXus.Programs {
             AV13CodError = 1;
             // Assignee codes are matched by prefix, so "jp" matches "jperez".
             lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
-            lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
             /* Using cursor P003Z3 */
             pr_default.execute(1, new Object[] {AV37TABL_ID, AV38VAR_TARE_ID, lV28ResUseCod});
             while ( (pr_default.getStatus(1) != 101) )
@@ -375,12 +370,6 @@ namespace GeneXus.Programs {
                A129TARE_RESP_USUARIO = P003Z3_A129TARE_RESP_USUARIO[0];
                A122TARE_ID = P003Z3_A122TARE_ID[0];
                A71TABL_ID = P003Z3_A71TABL_ID[0];
-               A625TARE_RESP_NOMBRE = P003Z3_A625TARE_RESP_NOMBRE[0];
-               n625TARE_RESP_NOMBRE = P003Z3_n625TARE_RESP_NOMBRE[0];
-               A621TARE_RESP_APE_PAT = P003Z3_A621TARE_RESP_APE_PAT[0];
-               n621TARE_RESP_APE_PAT = P003Z3_n621TARE_RESP_APE_PAT[0];
-               A620TARE_RESP_APE_MAT = P003Z3_A620TARE_RESP_APE_MAT[0];
-               n620TARE_RESP_APE_MAT = P003Z3_n620TARE_RESP_APE_MAT[0];
                A625TARE_RESP_NOMBRE = P003Z3_A625TARE_RESP_NOMBRE[0];
                n625TARE_RESP_NOMBRE = P003Z3_n625TARE_RESP_NOMBRE[0];
                A621TARE_RESP_APE_PAT = P003Z3_A621TARE_RESP_APE_PAT[0];
@@ -396,7 +385,6 @@ namespace GeneXus.Programs {
             // same prefix, as checked by P003Z4.
             if ( AV13CodError == 1 )
             {
-               lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
                lV28ResUseCod = StringUtil.Concat( StringUtil.RTrim( AV28ResUseCod), "%", "");
                /* Using cursor P003Z4 */
                pr_default.execute(2, new Object[] {AV37TABL_ID, AV38VAR_TARE_ID, lV28ResUseCod});
@@ -466,8 +454,6 @@ namespace GeneXus.Programs {
             A122TARE_ID = P003Z6_A122TARE_ID[0];
             A71TABL_ID = P003Z6_A71TABL_ID[0];
             A135TABL_ETI_TAR_ID = P003Z6_A135TABL_ETI_TAR_ID[0];
-            A549TABL_ETI_TAR_NOM = P003Z6_A549TABL_ETI_TAR_NOM[0];
-            n549TABL_ETI_TAR_NOM = P003Z6_n549TABL_ETI_TAR_NOM[0];
             A549TABL_ETI_TAR_NOM = P003Z6_A549TABL_ETI_TAR_NOM[0];
             n549TABL_ETI_TAR_NOM = P003Z6_n549TABL_ETI_TAR_NOM[0];
             if ( StringUtil.StrCmp(AV41List_ETIQUETA, "") == 0 )
