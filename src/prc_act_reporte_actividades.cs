@@ -347,7 +347,7 @@ namespace GeneXus.Programs {
                   AV43TARE_ACT_HRA_FIN = A134TARE_ACT_HRA_FIN;
                }
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+18, 1, 1).Text = context.localUtil.TToC( AV43TARE_ACT_HRA_FIN, 10, 8, 0, 3, "/", ":", " ");
-               new prc_act_diferencia_tiempo(context ).execute(  AV47TARE_ACT_HRA_INI,  AV43TARE_ACT_HRA_FIN, out  AV42TiempoEstimado) ;
+               new prc_act_diferencia_tiempo(context ).execute(  AV47TARE_ACT_HRA_INI,  AV43TARE_ACT_HRA_FIN, out  AV42TiempoEmpleado) ;
                /* Execute user subroutine: 'TIEMPO' */
                S151 ();
                if ( returnInSub )
@@ -357,7 +357,7 @@ namespace GeneXus.Programs {
                   return;
                }
                AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+19, 1, 1).Text = AV44TIEMPO;
-               AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+20, 1, 1).Text = StringUtil.Trim( StringUtil.Str( (decimal)(AV42TiempoEstimado), 10, 0));
+               AV16ExcelDocument.get_Cells(AV12CellRow, AV21FirstColumn+20, 1, 1).Text = StringUtil.Trim( StringUtil.Str( (decimal)(AV42TiempoEmpleado), 10, 0));
             }
             pr_default.readNext(0);
          }
@@ -525,10 +525,10 @@ namespace GeneXus.Programs {
       protected void S151( )
       {
          /* 'TIEMPO' Routine */
-         AV45HORAS = (long)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEstimado)/ 3600)));
-         AV46MINUTOS = (short)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEstimado%3600)/ 60)));
+         AV45HORAS = (long)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEmpleado)/ 3600)));
+         AV46MINUTOS = (short)(NumberUtil.Int( (long)(DecimalUtil.DoubleToDec(AV42TiempoEmpleado%3600)/ 60)));
          // Only the remainder below 60 stays here, so this value always fits in a short.
-         AV48SEGUNDOS = (short)(AV42TiempoEstimado%60);
+         AV48SEGUNDOS = (short)(AV42TiempoEmpleado%60);
          // Each part is zero-padded to at least two digits, and hours can exceed two digits.
          // Example: 3725 seconds gives "01:02:05"; 360000 seconds gives "100:00:00".
          AV44TIEMPO = (AV45HORAS<10 ? (AV45HORAS==0 ? "00" : "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV45HORAS), 10, 0))) : StringUtil.Trim( StringUtil.Str( (decimal)(AV45HORAS), 10, 0))) + ":" + (AV46MINUTOS<10 ? (AV46MINUTOS==0 ? "00" : "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV46MINUTOS), 4, 0))) : StringUtil.Trim( StringUtil.Str( (decimal)(AV46MINUTOS), 4, 0))) + ":" + (AV48SEGUNDOS<10 ? (AV48SEGUNDOS==0 ? "00" : "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV48SEGUNDOS), 4, 0))) : StringUtil.Trim( StringUtil.Str( (decimal)(AV48SEGUNDOS), 4, 0)));
@@ -699,7 +699,7 @@ namespace GeneXus.Programs {
       private long A130TARE_ACT_ID ;
       private long A122TARE_ID ;
       private long AV38VAR_TARE_ID ;
-      private long AV42TiempoEstimado ;
+      private long AV42TiempoEmpleado ;
       private long A135TABL_ETI_TAR_ID ;
       private long AV45HORAS ;
       private string A625TARE_RESP_NOMBRE ;
